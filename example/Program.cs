@@ -14,7 +14,7 @@ public static class Program
     {
         var clicks = args.Skip(1).Select(a => float.Parse(a, CultureInfo.InvariantCulture)).ToArray();
         Load(args[0]);
-        Run(clicks.DefaultIfEmpty(0).Max() + 3, clicks);
+        Run(clicks.DefaultIfEmpty(0).Max() + 4, clicks);
         foreach (var o in Engine.objects)
         {
             var r = o.GetComponent<Renderer>();

@@ -74,8 +74,9 @@ public class DressController : MonoBehaviour {
 	}
 
 	void CurrentDressOut() {
+		int dress = currentDress;
 		dressArray [currentDress].transform.DOMoveY (-15, 1).OnComplete (()=>{
-			dressArray [currentDress].transform.position = new Vector3(dressArray [currentDress].transform.position.x, 15, dressArray [currentDress].transform.position.z);
+			dressArray [dress].transform.position = new Vector3(dressArray [dress].transform.position.x, 15, dressArray [dress].transform.position.z);
 		});
 
 	}
