@@ -54,12 +54,12 @@ public class InputController2 : MonoBehaviour
         if (Input.GetMouseButtonDown(0))
         {
             
-            float rangeMax = range.GetComponent<SpriteRenderer>().bounds.min.x;
-            float rangeMin = range.GetComponent<SpriteRenderer>().bounds.max.x;
+            float rangeMin = range.GetComponent<SpriteRenderer>().bounds.min.x;
+            float rangeMax = range.GetComponent<SpriteRenderer>().bounds.max.x;
 
-            if (mover.transform.position.x < rangeMin)
+            if (mover.transform.position.x < rangeMax)
             {
-                if (mover.transform.position.x > rangeMax)
+                if (mover.transform.position.x > rangeMin)
                 {
                     Debug.Log("ok");
                     isComplete = true;

@@ -51,12 +51,12 @@ public class InputController4 : MonoBehaviour
         if (Input.GetMouseButtonDown(0))
         {
             
-            float rangeMax = range.GetComponent<SpriteRenderer>().bounds.min.y;
-            float rangeMin = range.GetComponent<SpriteRenderer>().bounds.max.y;
+            float rangeMin = range.GetComponent<SpriteRenderer>().bounds.min.y;
+            float rangeMax = range.GetComponent<SpriteRenderer>().bounds.max.y;
 
-            if (mover.transform.position.y < rangeMin)
+            if (mover.transform.position.y < rangeMax)
             {
-                if (mover.transform.position.y > rangeMax)
+                if (mover.transform.position.y > rangeMin)
                 {
                     Debug.Log("ok");
                     mover.transform.DOMove(progressBar.transform.position, 0.3f);
