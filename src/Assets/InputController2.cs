@@ -11,7 +11,7 @@ public class InputController2 : MonoBehaviour
     public GameObject nextGame;
 
     private Sequence seq;
-    private Vector3 orginPos;
+    private Vector3 originPos;
     private float currentPercent;
 
     private AudioSource ausError;
@@ -21,11 +21,11 @@ public class InputController2 : MonoBehaviour
     
     void Start ()
     {
-        orginPos = new Vector3(progressBar.GetComponent<SpriteRenderer>().bounds.min.x,
+        originPos = new Vector3(progressBar.GetComponent<SpriteRenderer>().bounds.min.x,
             progressBar.GetComponent<SpriteRenderer>().bounds.center.y, 
             progressBar.GetComponent<SpriteRenderer>().bounds.min.z);
         Debug.Log("X:" + progressBar.GetComponent<SpriteRenderer>().bounds.min.x);
-        mover.transform.position = orginPos;
+        mover.transform.position = originPos;
 
         ausError = GetComponents<AudioSource>()[0];
         ausCorrect = GetComponents<AudioSource>()[1];
@@ -80,7 +80,7 @@ public class InputController2 : MonoBehaviour
                         .OnComplete(() =>
                         {
                             seq.Restart(true);
-                            mover.transform.position = orginPos;
+                            mover.transform.position = originPos;
                         });
                 }
             }
@@ -93,7 +93,7 @@ public class InputController2 : MonoBehaviour
                     .OnComplete(() =>
                     {
                         seq.Restart(true);
-                        mover.transform.position = orginPos;
+                        mover.transform.position = originPos;
                     });
             }
         }

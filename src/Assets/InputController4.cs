@@ -11,7 +11,7 @@ public class InputController4 : MonoBehaviour
     public string nextScene;
 
     private Sequence seq;
-    private Vector3 orginPos;
+    private Vector3 originPos;
     private float currentPercent;
 
     private AudioSource ausError;
@@ -21,10 +21,10 @@ public class InputController4 : MonoBehaviour
     
     void Start ()
     {
-        orginPos = new Vector3(progressBar.GetComponent<SpriteRenderer>().bounds.center.x,
+        originPos = new Vector3(progressBar.GetComponent<SpriteRenderer>().bounds.center.x,
             progressBar.GetComponent<SpriteRenderer>().bounds.min.y, 
             progressBar.GetComponent<SpriteRenderer>().bounds.min.z);
-        mover.transform.position = orginPos;
+        mover.transform.position = originPos;
 
         ausError = GetComponents<AudioSource>()[0];
         ausCorrect = GetComponents<AudioSource>()[1];
@@ -85,7 +85,7 @@ public class InputController4 : MonoBehaviour
                         {
                             seq.Restart(true);
                             
-                            mover.transform.position = orginPos;
+                            mover.transform.position = originPos;
                         });
                 }
             }
@@ -99,7 +99,7 @@ public class InputController4 : MonoBehaviour
                     {
                         seq.Restart(true);
                            
-                        mover.transform.position = orginPos;
+                        mover.transform.position = originPos;
                     });
             }
         }
