@@ -33,17 +33,17 @@ public class EndController : MonoBehaviour {
 	void Update () {
 		if (Input.GetMouseButtonDown (0)) {
 			Debug.Log (Input.mousePosition);
-			Vector3 tmppos = GameObject.Find ("Main Camera").GetComponent<Camera> ().ScreenToWorldPoint (Input.mousePosition);
-			Debug.Log (tmppos);
-			Vector3 temppos2 = new Vector3(tmppos.x, tmppos.y, 0);
-			GameObject myhear = Instantiate (heartPrefab,
-			                                 temppos2, Quaternion.identity) as GameObject;
-			myhear.GetComponent<SpriteRenderer>().color = new Color (Random.Range (0.6f, 1f), Random.Range (0.1f, 0.2f), Random.Range(0.1f,0.2f));
-			myhear.transform.DOScale (1.2f, 1f);
+			Vector3 clickPos = GameObject.Find ("Main Camera").GetComponent<Camera> ().ScreenToWorldPoint (Input.mousePosition);
+			Debug.Log (clickPos);
+			Vector3 heartPos = new Vector3(clickPos.x, clickPos.y, 0);
+			GameObject heart = Instantiate (heartPrefab,
+			                                heartPos, Quaternion.identity) as GameObject;
+			heart.GetComponent<SpriteRenderer>().color = new Color (Random.Range (0.6f, 1f), Random.Range (0.1f, 0.2f), Random.Range(0.1f,0.2f));
+			heart.transform.DOScale (1.2f, 1f);
 
-			myhear.GetComponent<SpriteRenderer>().DOFade (0,1f);
+			heart.GetComponent<SpriteRenderer>().DOFade (0,1f);
 
-			Destroy (myhear, 1.611f);
+			Destroy (heart, 1.611f);
 		}
 	}
 }
