@@ -27,8 +27,8 @@ public class BalloonController : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		var tmpbox = progressBar.GetComponent<SpriteRenderer>().bounds;
-		var pos = new Vector3(tmpbox.min.x, tmpbox.center.y, tmpbox.min.z);
+		var progressBarBounds = progressBar.GetComponent<SpriteRenderer>().bounds;
+		var pos = new Vector3(progressBarBounds.min.x, progressBarBounds.center.y, progressBarBounds.min.z);
 		mover.transform.position = pos;
 
 		for (int index = 0; index < balloonArray.Length; index++) {
